@@ -899,6 +899,9 @@ namespace ControlLibrary.MKI121V1
                         }
                     }
 
+                    this.Start.Enabled = toolStripBtnStart.Enabled;
+                    this.Stop.Enabled = toolStripBtnStop.Enabled;
+
                     // Reports the final server state after every connect or disconnect attempt,
                     // whichever branch ran.
                     if (m_Server != null && m_Server.Started)
