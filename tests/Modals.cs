@@ -31,6 +31,7 @@ namespace Tests
                 if (f.Modal && f.Visible && f != last)
                 {
                     last = f;
+                    f.VisibleChanged += (s, a) => last = null;
                     Seen.Add(f.Text + ": " + Texts(f));
                     if (answers.Count > 0)
                     {
