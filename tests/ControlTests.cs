@@ -252,7 +252,7 @@ namespace Tests
             Assert.AreEqual(new uint[] { 0, 1, 2, 3, 4 }, frames.ConvertAll(f => f.FrameIndex).ToArray());
             Assert.AreNotEqual(0f, frames[4].AccZ);
             Assert.AreEqual(0f, frames[4].Pressure);
-            Assert.AreEqual(1, started + stopped - 1);
+            Assert.AreEqual(new[] { 1, 1 }, new[] { started, stopped });
             Assert.AreEqual("Stop aquisition", Last);
         }
 
