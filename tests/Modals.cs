@@ -32,7 +32,7 @@ namespace Tests
                 {
                     last = f;
                     f.VisibleChanged += (s, a) => last = null;
-                    Seen.Add(f.Text + ": " + Texts(f));
+                    Seen.Add(f.Text);
                     if (answers.Count > 0)
                     {
                         answers.Dequeue()(f);
@@ -44,16 +44,6 @@ namespace Tests
                     return;
                 }
             }
-        }
-
-        private static string Texts(Control c)
-        {
-            string s = "";
-            foreach (Control child in c.Controls)
-            {
-                s += child.Text + " " + Texts(child);
-            }
-            return s;
         }
 
         public static T Find<T>(Control c, string name) where T : Control

@@ -82,8 +82,9 @@ namespace CustomDialogs
 				return About.AboutBox.ErrorField;
 			}
 
-			this.textBoxLicense.Visible = (isLicenseVisible == About.AboutLicenseVisible.True);
-			if (isLicenseVisible == About.AboutLicenseVisible.True)
+			bool showLicense = (isLicenseVisible == About.AboutLicenseVisible.True);
+			this.textBoxLicense.Visible = showLicense;
+			if (showLicense)
 			{
 				string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LicenseFileName);
 				if (!File.Exists(file))
