@@ -333,6 +333,8 @@ namespace Tests
                     StringAssert.EndsWith(" failed to start", Last);
                     Assert.AreEqual(1, m.Seen.Count);
                 }
+                Click("Start");
+                Click("Stop");
                 Assert.AreEqual(new[] { TCP_State.NOT_STARTED }, states.ToArray());
             }
             finally

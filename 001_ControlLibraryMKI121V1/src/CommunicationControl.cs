@@ -848,8 +848,8 @@ namespace ControlLibrary.MKI121V1
                         }
 
                         // A server is created on each connect, and only when it is enabled in the
-                        // communication settings. If it fails to start, Started stays false and
-                        // the state reported below is NOT_STARTED.
+                        // communication settings. If it fails to start, it is dropped, so the state
+                        // reported below is NOT_STARTED and no later step treats it as running.
                         if (dlgCom.EnableServer)
                         {
                             m_Server = new TCPServer((int)dlgCom.IpPort);
@@ -869,6 +869,7 @@ namespace ControlLibrary.MKI121V1
                                 {
                                     OnMessageToLog("TCP/IP server for demos @ " + m_Server.ServerInfo + " failed to start");
                                 }
+                                m_Server = null;
 
                                 MessageBox.Show("The demo server failed to start on port " + dlgCom.IpPort + ".\nTry to change the port number on communication settings dialog\nand to connect again to the device."
                                                 , "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
