@@ -39,7 +39,7 @@ namespace CustomDialogs
 
 		private frmAbout	frmA;
 
-		private CustomRichEdit	InfoArea1;
+		private CustomRichEdit	infoArea;
 
 
 		#region properties
@@ -90,7 +90,7 @@ namespace CustomDialogs
 		/// </summary>
 		public CustomRichEdit InfoArea
 		{
-			get{ return this.InfoArea1; }
+			get{ return this.infoArea; }
 		}
 
 		#endregion
@@ -106,27 +106,25 @@ namespace CustomDialogs
 		{
 			// The info text is copied into the form only at show time, so edits to InfoArea made
 			// after construction are still picked up.
-			this.frmA.frmInfoArea = this.InfoArea1.Text;
-			AboutBox iResult = frmA.Show(iAboutType, isLicenseVisible);
-			
-			return iResult;
+			this.frmA.frmInfoArea = this.infoArea.Text;
+			return frmA.Show(iAboutType, isLicenseVisible);
 		}
 
 		public About()
 		{
 			this.frmA = new frmAbout();
-			this.InfoArea1 = new CustomRichEdit();
+			this.infoArea = new CustomRichEdit();
 
 			#region form default test
 			// GetCallingAssembly must be read inside this constructor so it reports the
 			// application that created the dialog; moving these lookups into a helper method would
 			// make it report this library instead.
-			Object[] attrß = Assembly.GetCallingAssembly().
+			Object[] attributes = Assembly.GetCallingAssembly().
 				GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
 
-			if(attrß.Length >0 )
+			if(attributes.Length >0 )
 			{
-				AssemblyTitleAttribute asstitle = (AssemblyTitleAttribute)attrß[0];
+				AssemblyTitleAttribute asstitle = (AssemblyTitleAttribute)attributes[0];
 				if( asstitle.Title != "" )
 				{
 					frmA.Text = string.Format("About {0} ",asstitle.Title);
@@ -142,33 +140,31 @@ namespace CustomDialogs
 				frmA.Text = string.Format("About {0} ", Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase));
 			}
 
-			attrß = Assembly.GetCallingAssembly().
+			attributes = Assembly.GetCallingAssembly().
 				GetCustomAttributes(typeof(AssemblyProductAttribute), false);
 
-			if(attrß.Length == 0)
+			if(attributes.Length == 0)
 			{
 				frmA.frmProduct = "";
 			}
 			else
 			{
-				AssemblyProductAttribute asspror = (AssemblyProductAttribute)attrß[0];
-				frmA.frmProduct = asspror.Product;
+				AssemblyProductAttribute assproduct = (AssemblyProductAttribute)attributes[0];
+				frmA.frmProduct = assproduct.Product;
 			}
 
-			AssemblyName assname = Assembly.GetCallingAssembly().GetName();
-			Version assver = assname.Version; 
-			frmA.frmVersion = String.Format("Ver. {0}", assver.ToString());
+			frmA.frmVersion = String.Format("Ver. {0}", Assembly.GetCallingAssembly().GetName().Version);
 
-			attrß = Assembly.GetCallingAssembly().
+			attributes = Assembly.GetCallingAssembly().
 				GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
 			
-			if(attrß.Length == 0)
+			if(attributes.Length == 0)
 			{
 				frmA.frmCopyright = "";
 			}
 			else
 			{
-				AssemblyCopyrightAttribute asscopyright = (AssemblyCopyrightAttribute)attrß[0];
+				AssemblyCopyrightAttribute asscopyright = (AssemblyCopyrightAttribute)attributes[0];
 				frmA.frmCopyright = asscopyright.Copyright; 
 			}
 
@@ -182,15 +178,15 @@ namespace CustomDialogs
 		public About( string sGroup, string sSubject, string sSupportLink)
          {
 			this.frmA			 = new frmAbout(sGroup, sSubject, sSupportLink);
-			this.InfoArea1		 = new CustomRichEdit();
+			this.infoArea		 = new CustomRichEdit();
 			
 			#region form default test
-			Object[] attrß = Assembly.GetCallingAssembly().
+			Object[] attributes = Assembly.GetCallingAssembly().
 				GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
 
-			if(attrß.Length >0 )
+			if(attributes.Length >0 )
 			{
-				AssemblyTitleAttribute asstitle = (AssemblyTitleAttribute)attrß[0];
+				AssemblyTitleAttribute asstitle = (AssemblyTitleAttribute)attributes[0];
 				if( asstitle.Title != "" )
 				{
 					frmA.Text = string.Format("About {0} ",asstitle.Title);
@@ -202,33 +198,31 @@ namespace CustomDialogs
 				frmA.Text = string.Format("About {0} ", Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase));
 			}
 
-			attrß = Assembly.GetCallingAssembly().
+			attributes = Assembly.GetCallingAssembly().
 				GetCustomAttributes(typeof(AssemblyProductAttribute), false);
 
-			if(attrß.Length == 0)
+			if(attributes.Length == 0)
 			{
 				frmA.frmProduct = "";
 			}
 			else
 			{
-				AssemblyProductAttribute asspror = (AssemblyProductAttribute)attrß[0];
-				frmA.frmProduct = asspror.Product;
+				AssemblyProductAttribute assproduct = (AssemblyProductAttribute)attributes[0];
+				frmA.frmProduct = assproduct.Product;
 			}
 
-			AssemblyName assname = Assembly.GetCallingAssembly().GetName();
-			Version assver = assname.Version; 
-			frmA.frmVersion = String.Format("Ver. {0}", assver.ToString());
+			frmA.frmVersion = String.Format("Ver. {0}", Assembly.GetCallingAssembly().GetName().Version);
 
-			attrß = Assembly.GetCallingAssembly().
+			attributes = Assembly.GetCallingAssembly().
 				GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
 			
-			if(attrß.Length == 0)
+			if(attributes.Length == 0)
 			{
 				frmA.frmCopyright = "";
 			}
 			else
 			{
-				AssemblyCopyrightAttribute asscopyright = (AssemblyCopyrightAttribute)attrß[0];
+				AssemblyCopyrightAttribute asscopyright = (AssemblyCopyrightAttribute)attributes[0];
 				frmA.frmCopyright = asscopyright.Copyright; 
 			}
 
