@@ -852,7 +852,7 @@ namespace ControlLibrary.MKI121V1
                         // reported below is NOT_STARTED and no later step treats it as running.
                         if (dlgCom.EnableServer)
                         {
-                            m_Server = new TCPServer((int)dlgCom.IpPort);
+                            m_Server = new TCPServer(dlgCom.IpPort);
                             m_Server.OnMessageToLog += new MessageToLog(TCPMessage);
 
                             if (m_Server.StartServer())
