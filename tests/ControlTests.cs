@@ -14,7 +14,7 @@ using NUnit.Framework;
 namespace Tests
 {
     /// <summary>
-    /// The control's jobs, driven through its toolbar and menu as the example host joins them, on
+    /// The control's features, driven through its toolbar and menu as the example host joins them, on
     /// a plug file that each test writes.
     /// </summary>
     [TestFixture]
@@ -133,7 +133,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job01_ConnectDisconnectAndUnknownPort()
+        public void ConnectDisconnectAndUnknownPort()
         {
             Connect();
             Assert.Contains("JALTERIX_MKI121V1 Connected @ COM3", log);
@@ -165,7 +165,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job02_CommunicationSettingsOkKeepsCancelRestores()
+        public void CommunicationSettingsOkKeepsCancelRestores()
         {
             using (new Modals(Both(Set("checkBoxEnableServer", true, null), Set("numericUpDownPort", 5123)),
                               Both(Set("checkBoxEnableServer", false, null), Set("numericUpDownPort", 6000, "Cancel"))))
@@ -178,7 +178,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job03_SensorSettingsShowDeviceDataAndTakeChoices()
+        public void SensorSettingsShowDeviceDataAndTakeChoices()
         {
             string shown = null;
             Connect();
@@ -210,7 +210,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job04_AcquisitionModeAndSampleBox()
+        public void AcquisitionModeAndSampleBox()
         {
             Click("Samples");
             Assert.IsTrue(((ToolStripMenuItem)Item("Samples")).Checked);
@@ -237,7 +237,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job05_SampleModeStopsAfterNSamples()
+        public void SampleModeStopsAfterNSamples()
         {
             int started = 0, stopped = 0;
             cc.OnStart = () => started++;
@@ -286,7 +286,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job06_DemoServerStreamsFramesToClients()
+        public void DemoServerStreamsFramesToClients()
         {
             int port = FreePort();
             EnableServer(port);
@@ -344,7 +344,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job07_Identify()
+        public void IdentifyNeedsConnectedBoard()
         {
             Click("Identify");
             Assert.AreEqual("JALTERIX_MKI121V1 not connected", Last);
@@ -354,7 +354,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job08_OneTraceWindowShowsBoardTrace()
+        public void OneTraceWindowShowsBoardTrace()
         {
             Connect();
             Click("Trace");
@@ -385,7 +385,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job09_FirmwareUpgradeFromConnectedBoard()
+        public void FirmwareUpgradeFromConnectedBoard()
         {
             Connect();
             using (new Modals(Modals.Click("Yes"), Both(Set("textBoxFile", Dfu, "Upgrade"), Modals.Click("Close"))))
@@ -417,7 +417,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job10_ResetDevice()
+        public void ResetDisconnectsBoard()
         {
             Click("ResetDevice");
             Assert.AreEqual("JALTERIX_MKI121V1 not connected", Last);
@@ -431,7 +431,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job11_PlugEventsLogAndUnplugDisconnects()
+        public void PlugEventsLogAndUnplugDisconnects()
         {
             File.AppendAllText(plug, "COM4 0483 DF11 2.2.0 NONE DFU device\nCOM5 0483 600D 2.2.0 AHRS Second board\n");
             PumpUntil(() => log.Count > 0);
@@ -444,7 +444,7 @@ namespace Tests
         }
 
         [Test]
-        public void Job12_HostQueries()
+        public void HostQueries()
         {
             Assert.AreEqual(DeviceSensorDataAvailable.All, cc.DeviceSensors);
             Connect();
